@@ -102,8 +102,8 @@ public class GameTests : IDisposable
             Engine.Frame(0f);
             Assert.Equal(copies, Probe.made.Count);
         }
-        Assert.All(Probe.made, copy => Assert.True(copy.transform.position.y == 7
-            && copy.transform.position.x >= minX && copy.transform.position.x <= maxX));
+        Assert.All(Probe.made, copy => Assert.InRange(copy.transform.position.x, minX, maxX));
+        Assert.All(Probe.made, copy => Assert.Equal(7f, copy.transform.position.y));
     }
 
     [Fact]
@@ -258,7 +258,7 @@ public class GameTests : IDisposable
     }
 
     [Fact]
-    public void KillTriggerShowsTheRestartScreenAndSetsLose()
+    public void KillTriggerShowsTheRestartScreenAndSetsLoseUntilTheNextLoad()
     {
         var zone = Make().AddComponent<Resatrt>();
         zone.RestartUI = Make();
@@ -266,15 +266,6 @@ public class GameTests : IDisposable
         Engine.Frame(0f);
         Enter(zone, "kill");
         Assert.True(zone.RestartUI.activeSelf && Resatrt.lose);
-    }
-
-    [Fact]
-    public void LoseClearsOnLoadAndAdsShowOnEveryEighthTrigger()
-    {
-        var zone = Make().AddComponent<Resatrt>();
-        zone.RestartUI = Make();
-        Engine.Frame(0f);
-        Enter(zone, "kill");
         Load(1);
         zone = Make().AddComponent<Resatrt>();
         zone.RestartUI = Make();
