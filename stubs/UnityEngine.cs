@@ -29,7 +29,6 @@ namespace UnityEngine
         public static Quaternion identity => new Quaternion();
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
     public class SerializeField : Attribute { }
 
     /// <summary>Art is not part of the scripts: a blank placeholder.</summary>
@@ -192,9 +191,10 @@ namespace UnityEngine
         {
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
-            var running = objects.FindAll(o => o.activeSelf).ConvertAll(o => o.components.ToArray());
             var all = new List<Component>();
-            running.ForEach(all.AddRange);
+            foreach (var o in objects)
+                if (o.activeSelf)
+                    all.AddRange(o.components);
             var fresh = all.FindAll(c => !c.started);
             fresh.ForEach(c => c.started = true);
             Call(fresh, "Awake");
@@ -212,12 +212,6 @@ namespace UnityEngine
             foreach (var component in components)
                 if (objects.Contains(component.gameObject) && component.gameObject.activeSelf)
                     component.Send(message, null);
-        }
-
-        internal static void Clear()
-        {
-            objects.Clear();
-            destroyed.Clear();
         }
     }
 }
@@ -242,7 +236,8 @@ namespace UnityEngine.SceneManagement
         public static void LoadScene(int index)
         {
             active = index;
-            Engine.Clear();
+            Engine.objects.Clear();
+            Engine.destroyed.Clear();
             sceneLoaded?.Invoke(GetActiveScene());
         }
     }
