@@ -90,14 +90,14 @@ bool hazardHandled = false;
 while (money_player.money < 230)
 {
     Engine.Frame(0.05f);
-    var coin = GameObject.FindGameObjectWithTag("coin");
-    if (coin != null && coin.transform.position.y <= player.transform.position.y)
+    var coin = ReachedPlayer("coin");
+    if (coin != null)
     {
         coin.SendMessage("OnCollisionEnter2D", new Collision2D(player));
         Console.WriteLine($"Coin caught: {player.GetComponent<money_player>().TextMoney.text}");
     }
-    var hazard = GameObject.FindGameObjectWithTag("kill");
-    if (!hazardHandled && hazard != null && hazard.transform.position.y <= player.transform.position.y)
+    var hazard = ReachedPlayer("kill");
+    if (!hazardHandled && hazard != null)
     {
         restart.gameObject.SendMessage("OnTriggerEnter2D", hazard.GetComponent<Collider2D>());
         Console.WriteLine($"Hazard falls into the lose zone: restart screen shown {restart.RestartUI.activeSelf}, lose {Resatrt.lose}");
@@ -113,6 +113,13 @@ GameObject Prefab(string tag)
     var prefab = new GameObject { tag = tag };
     prefab.SetActive(false);
     return prefab;
+}
+
+// The oldest falling object with that tag, once it has fallen to the player's height.
+GameObject ReachedPlayer(string tag)
+{
+    var falling = GameObject.FindGameObjectWithTag(tag);
+    return falling != null && falling.transform.position.y <= player.transform.position.y ? falling : null;
 }
 
 T Spawner<T>() where T : Component, new()
