@@ -260,16 +260,19 @@ public class GameTests : IDisposable
     [Fact]
     public void KillTriggerShowsTheRestartScreenAndSetsLoseUntilTheNextLoad()
     {
-        var zone = Make().AddComponent<Resatrt>();
-        zone.RestartUI = Make();
-        zone.RestartUI.SetActive(false);
-        Engine.Frame(0f);
+        Resatrt Zone()
+        {
+            var zone = Make().AddComponent<Resatrt>();
+            zone.RestartUI = Make();
+            zone.RestartUI.SetActive(false);
+            Engine.Frame(0f);
+            return zone;
+        }
+        var zone = Zone();
         Enter(zone, "kill");
         Assert.True(zone.RestartUI.activeSelf && Resatrt.lose);
         Load(1);
-        zone = Make().AddComponent<Resatrt>();
-        zone.RestartUI = Make();
-        Engine.Frame(0f);
+        zone = Zone();
         Assert.False(Resatrt.lose);
         var output = Console(() => { for (int i = 0; i < 8; i++) Enter(zone, "Untagged"); });
         Assert.False(Resatrt.lose);
