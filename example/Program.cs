@@ -100,8 +100,10 @@ while (money_player.money < 230)
     if (!hazardHandled && hazard != null)
     {
         restart.gameObject.SendMessage("OnTriggerEnter2D", hazard.GetComponent<Collider2D>());
-        Console.WriteLine($"Hazard falls into the lose zone: restart screen shown {restart.RestartUI.activeSelf}, lose {Resatrt.lose}");
+        Console.WriteLine($"Hazard falls into the lose zone: restart screen shown {restart.RestartUI.activeSelf}, lose {Resatrt.lose}, time scale {Time.timeScale}");
         hazardHandled = true;
+        gameMenu.Restart();
+        Console.WriteLine($"Restart: scene {SceneManager.GetActiveScene().buildIndex} reloaded, time scale {Time.timeScale}");
     }
 }
 finish.SendMessage("OnCollisionEnter2D", new Collision2D(player));

@@ -43,10 +43,9 @@ public class Resatrt : MonoBehaviour
             }
         }
 
-        // timeScale is set only from the second entry on, since isPaused starts false.
+        isPaused = true;
         if (isPaused)
             Time.timeScale = 0f;
-        isPaused = true;
         RestartUI.SetActive(true);
     }
 }

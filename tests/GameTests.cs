@@ -270,7 +270,7 @@ public class GameTests : IDisposable
         }
         var zone = Zone();
         Enter(zone, "kill");
-        Assert.True(zone.RestartUI.activeSelf && Resatrt.lose);
+        Assert.Equal((true, true, 0f), (zone.RestartUI.activeSelf, Resatrt.lose, Time.timeScale));
         Load(1);
         zone = Zone();
         Assert.False(Resatrt.lose);
