@@ -88,5 +88,6 @@ public class menu : MonoBehaviour
         currentSceneindex = SceneManager.GetActiveScene().buildIndex;
         PlayerPrefs.SetInt("SaveScene", currentSceneindex);
         SceneManager.LoadScene(3);
+        Time.timeScale = 1f;
     }
 }

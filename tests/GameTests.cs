@@ -213,8 +213,9 @@ public class GameTests : IDisposable
         menu.Restart();
         Assert.Equal(new[] { 2 }, loads);
         Assert.Equal(1f, Time.timeScale);
+        Time.timeScale = 0f;
         menu.LoadMainMenu();
-        Assert.Equal((3, 2), (ActiveScene, PlayerPrefs.GetInt("SaveScene")));
+        Assert.Equal((3, 2, 1f), (ActiveScene, PlayerPrefs.GetInt("SaveScene"), Time.timeScale));
     }
 
     [Fact]
