@@ -51,9 +51,9 @@ public class Player : MonoBehaviour
     void Flip()
     {
         isFacingRight = !isFacingRight;
-        Vector3 tergz = transform.localScale;
-        tergz.x *= -1;
-        transform.localScale = tergz;
+        Vector3 scale = transform.localScale;
+        scale.x *= -1;
+        transform.localScale = scale;
     }
 
     private void Jump()
@@ -61,10 +61,10 @@ public class Player : MonoBehaviour
         // No ground check, so jumping repeatedly in midair is allowed.
         rb.AddForce(transform.up * 5f, ForceMode2D.Impulse);
     }
-    void OnCollisionEnter2D(Collision2D widi)
+    void OnCollisionEnter2D(Collision2D col)
     {
         // Touching a kill-tagged object restarts the scene immediately.
-        if (widi.gameObject.tag == "kill")
+        if (col.gameObject.tag == "kill")
         {
             ReloadLevel();
         }

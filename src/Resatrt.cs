@@ -21,9 +21,9 @@ public class Resatrt : MonoBehaviour
         lose = false;
     }
 
-    void OnTriggerEnter2D(Collider2D widis)
+    void OnTriggerEnter2D(Collider2D col)
     {
-        if (widis.gameObject.tag == "kill")
+        if (col.gameObject.tag == "kill")
         {
             lose = true;
         }
