@@ -54,8 +54,7 @@ public class menu : MonoBehaviour
         // ad.
         if (Monetization.IsReady(idv))
         {
-            ShowAdPlacementContent ad = null;
-            ad = Monetization.GetPlacementContent(idv) as ShowAdPlacementContent;
+            ShowAdPlacementContent ad = Monetization.GetPlacementContent(idv) as ShowAdPlacementContent;
             if (ad != null)
             {
                 ad.Show();
