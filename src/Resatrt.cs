@@ -34,8 +34,7 @@ public class Resatrt : MonoBehaviour
         {
             if (advCount % 8 == 0)
             {
-                ShowAdPlacementContent ad = null;
-                ad = Monetization.GetPlacementContent(idv) as ShowAdPlacementContent;
+                ShowAdPlacementContent ad = Monetization.GetPlacementContent(idv) as ShowAdPlacementContent;
                 if (ad != null)
                 {
                     ad.Show();
