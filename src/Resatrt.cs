@@ -43,8 +43,7 @@ public class Resatrt : MonoBehaviour
         }
 
         isPaused = true;
-        if (isPaused)
-            Time.timeScale = 0f;
+        Time.timeScale = 0f;
         RestartUI.SetActive(true);
     }
 }
